@@ -59,9 +59,12 @@ public class ControlPasillo : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Fading the ghost out shows the second guide when the fade completes.
+	/// Sends the ghost away for good: the flag is set and saved, and fading the ghost out shows the
+	/// second guide when the fade completes.
 	/// </summary>
 	public void GhostOur(){
+		gc.fantasma=true;
+		gc.SaveGameStatus();
 		fantasmasprite.DOColor(Color.clear, 1).OnComplete(Exitgost);
 	}
 	public void QuitarNegros(){
