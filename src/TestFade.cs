@@ -56,8 +56,8 @@ public class TestFade : MonoBehaviour {
 		// Fade the texture to clear.
 		FadeToClear ();
 		
-		// If the texture is clear...
-		if(gameObject.GetComponent<SpriteRenderer>().color.a == 0)
+		// If the texture is almost clear...
+		if(gameObject.GetComponent<SpriteRenderer>().color.a <= 0.15f)
 		{
 			// The scene is no longer starting.
 			sceneStarting = false;
