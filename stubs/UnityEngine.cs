@@ -371,6 +371,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; }
+		public static int loadedLevel => Engine.scenes.TryGetValue(loadedLevelName, out int index) ? index : -1;
 		/// <summary>Where saves go; a host may point it elsewhere.</summary>
 		public static string persistentDataPath { get; set; } =
 			Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "escape-game");

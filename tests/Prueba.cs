@@ -46,8 +46,9 @@ public abstract class Prueba
 	}
 
 	/// <summary>The script on an object of its own, with a sprite and a sound; each unset public
-	/// component or object field gets a fresh child holding it, and clip arrays two clips.</summary>
-	protected static T Script<T>(string nombre = "Script") where T : MonoBehaviour
+	/// component or object field gets a fresh child holding it, and clip arrays two clips. antes
+	/// sets the rest before the object wakes.</summary>
+	protected static T Script<T>(string nombre = "Script", Action<T> antes = null) where T : MonoBehaviour
 	{
 		var g = EscenaMenu.Objeto(nombre, null, typeof(tk2dSprite), typeof(AudioSource), typeof(T));
 		var script = g.GetComponent<T>();
@@ -58,6 +59,7 @@ public abstract class Prueba
 			else if (typeof(Component).IsAssignableFrom(f.FieldType))
 				f.SetValue(script, EscenaMenu.Objeto(f.Name, g, f.FieldType, typeof(AudioSource)).GetComponent(f.FieldType));
 		}
+		antes?.Invoke(script);
 		g.SetActive(true);
 		return script;
 	}
