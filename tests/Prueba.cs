@@ -48,11 +48,14 @@ public abstract class Prueba
 	/// <summary>The script on an object of its own, with a sprite and a sound; each unset public
 	/// component or object field gets a fresh child holding it, and clip arrays two clips. antes
 	/// sets the rest before the object wakes.</summary>
-	protected static T Script<T>(string nombre = "Script", Action<T> antes = null) where T : MonoBehaviour
+	protected static T Script<T>(string nombre = "Script", Action<T> antes = null) where T : MonoBehaviour =>
+		(T)Script(typeof(T), nombre, s => antes?.Invoke((T)s));
+
+	protected static MonoBehaviour Script(Type tipo, string nombre = "Script", Action<MonoBehaviour> antes = null)
 	{
-		var g = EscenaMenu.Objeto(nombre, null, typeof(tk2dSprite), typeof(AudioSource), typeof(T));
-		var script = g.GetComponent<T>();
-		foreach (var f in typeof(T).GetFields().Where(f => f.GetValue(script) == null || f.GetValue(script) is AudioClip[] { Length: 0 }))
+		var g = EscenaMenu.Objeto(nombre, null, typeof(tk2dSprite), typeof(AudioSource), tipo);
+		var script = (MonoBehaviour)g.GetComponent(tipo);
+		foreach (var f in tipo.GetFields().Where(f => f.GetValue(script) == null || f.GetValue(script) is AudioClip[] { Length: 0 }))
 		{
 			if (f.FieldType == typeof(AudioClip[])) f.SetValue(script, new[] { new AudioClip { name = "0" }, new AudioClip { name = "1" } });
 			else if (f.FieldType == typeof(GameObject)) f.SetValue(script, EscenaMenu.Objeto(f.Name, g, typeof(SpriteRenderer), typeof(tk2dSprite), typeof(AudioSource)));
@@ -62,6 +65,28 @@ public abstract class Prueba
 		antes?.Invoke(script);
 		g.SetActive(true);
 		return script;
+	}
+
+	/// <summary>A room with its script, after its first frame.</summary>
+	protected T Sala<T>(string escena, string nombre = "Script", Action<T> antes = null) where T : MonoBehaviour
+	{
+		Sala(escena);
+		var script = Script(nombre, antes);
+		Engine.Run(1);
+		return script;
+	}
+
+	protected static TextController Pergamino => GameObject.FindGameObjectWithTag("Pergamino").GetComponent<TextController>();
+	protected static string Pista => GameObject.Find("pista").GetComponent<TextMeshPro>().text;
+	protected static float GuiaY => GameObject.Find("Personaje").transform.localPosition.y;
+	/// <summary>The scene the fader was last asked to fade to.</summary>
+	protected static string Destino => GameObject.FindGameObjectWithTag("Fader").GetComponent<Transition>().sceneToChange;
+
+	/// <summary>Plays on until the fade has had time to load the scene, and checks it.</summary>
+	protected static void Llega(string escena)
+	{
+		Segundos(2.2f);
+		Assert.Equal(escena, Application.loadedLevelName);
 	}
 
 	/// <summary>A tap on a tk2d button of that name, delivered to the script as the button does.</summary>

@@ -5,10 +5,6 @@ using Xunit;
 
 public class TextosTests : Prueba
 {
-	static TextController Pergamino => GameObject.FindGameObjectWithTag("Pergamino").GetComponent<TextController>();
-	static string Pista => GameObject.Find("pista").GetComponent<TextMeshPro>().text;
-	static float GuiaY => GameObject.Find("Personaje").transform.localPosition.y;
-
 	[Fact]
 	public void ElPergaminoSeCierraTrasLaPrimeraPista()
 	{
