@@ -61,9 +61,9 @@ namespace UnityEngine
 					b.started = true;
 					if (Send(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
 				}
-				foreach (var b in Behaviours()) Send(b, "FixedUpdate");
+				foreach (var b in Behaviours().Where(b => b.started)) Send(b, "FixedUpdate");
 				Contacts();
-				foreach (var b in Behaviours()) Send(b, "Update");
+				foreach (var b in Behaviours().Where(b => b.started)) Send(b, "Update");
 				foreach (var call in invokes.ToArray())
 					for (; call.owner && Time.time >= call.next; call.next += call.rate) Send(call.owner, call.method);
 				invokes.RemoveAll(call => !call.owner);

@@ -160,7 +160,9 @@ public class PuzlesTests : Prueba
 	public void RelojTresMinutosYSeisHoras()
 	{
 		var reloj = Sala<ControlReloj>("Subreloj", antes: r => r.llave.name = "llaverara");
-		Girar(reloj, "ControlRelojPuzle", ("BotonMinutos", 3), ("BotonHoras", 6));
+		Girar(reloj, "ControlRelojPuzle", ("BotonMinutos", 3), ("BotonHoras", 5));
+		Assert.False(gc.PuzleReloj);
+		Girar(reloj, "ControlRelojPuzle", ("BotonHoras", 1));
 		Assert.True(ES2.Load<bool>("puzlereloj"));
 		Assert.Equal(Color.white, reloj.puerta.color);
 		Assert.Equal(180f, reloj.horas.eulerAngles.z);
