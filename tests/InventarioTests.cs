@@ -35,8 +35,8 @@ public class InventarioTests : Prueba
 		foreach (var nombre in Recogibles) iv.AddItems(new GameObject(nombre));
 		Assert.Equal(23, iv.itemsEncontrados);
 		Assert.Equal(23, iv.CurrentSelected);
-		Assert.Equal(23, iv.items.Skip(1).Select(s => s.name).Distinct().Count());
-		Assert.All(iv.items.Skip(1), s => Assert.NotNull(Term(s.name)));
+		Assert.Equal(23, Items.Distinct().Count());
+		Assert.All(Items, n => Assert.NotNull(Term(n)));
 		Reiniciar();
 		Assert.Equal(24, iv.items.Count);
 		Assert.Equal(23, iv.CurrentSelected);

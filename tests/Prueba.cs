@@ -76,6 +76,8 @@ public abstract class Prueba
 		return script;
 	}
 
+	/// <summary>The names of the inventory's items, slot 0 left out.</summary>
+	protected string[] Items => iv.items.Skip(1).Select(s => s.name).ToArray();
 	protected static TextController Pergamino => GameObject.FindGameObjectWithTag("Pergamino").GetComponent<TextController>();
 	protected static string Pista => GameObject.Find("pista").GetComponent<TextMeshPro>().text;
 	protected static float GuiaY => GameObject.Find("Personaje").transform.localPosition.y;

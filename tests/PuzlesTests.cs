@@ -6,8 +6,6 @@ using Xunit;
 /// <summary>The rooms from the classroom panel to the end: codes, dials, machines and pickups.</summary>
 public class PuzlesTests : Prueba
 {
-	string[] Items => iv.items.Skip(1).Select(s => s.name).ToArray();
-
 	static void Teclear(MonoBehaviour panel, string metodo, string digitos)
 	{
 		foreach (var d in digitos) Tocar(panel, metodo, d.ToString());

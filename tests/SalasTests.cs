@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>The rooms up to the classroom: items used on them, pickups, doors and sprites.</summary>
 public class SalasTests : Prueba
 {
-	string[] Items => iv.items.Skip(1).Select(s => s.name).ToArray();
-
 	[Fact]
 	public void AseoElDestornilladorAbreLaCisternaYDaLaLlave()
 	{
