@@ -73,7 +73,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Started behaviours that are live now; each is checked again as it is called.</summary>
+		/// <summary>Awoken behaviours that are live now; each is checked again as it is called.</summary>
 		static IEnumerable<MonoBehaviour> Behaviours() =>
 			world.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray())
 				.Where(b => b.awoken).ToList()

@@ -121,7 +121,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag => gameObject.tag;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		internal object MemberwiseCopy() => MemberwiseClone();
 	}
@@ -239,7 +238,6 @@ namespace UnityEngine
 			var d = a - b;
 			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
 		}
-		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	public struct Color
