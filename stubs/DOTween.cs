@@ -65,7 +65,7 @@ namespace DG.Tweening
 
 	public static class ShortcutExtensions
 	{
-		static float Between(float from, float to, float k) => (1 - k) * from + k * to;
+		internal static float Between(float from, float to, float k) => (1 - k) * from + k * to;
 
 		public static Tweener DOMoveX(this Transform t, float to, float duration, bool snapping = false)
 		{
@@ -104,8 +104,8 @@ namespace DG.Tweening
 		{
 			if (playing != null && !playing.done) return;
 			var from = transform.position;
-			playing = TweenRunner.Play(transform, duration, k => transform.position = new Vector3(
-				(1 - k) * from.x + k * endValueV3.x, (1 - k) * from.y + k * endValueV3.y, (1 - k) * from.z + k * endValueV3.z));
+			playing = TweenRunner.Play(transform, duration, k => transform.position = new Vector3(ShortcutExtensions.Between(from.x, endValueV3.x, k),
+				ShortcutExtensions.Between(from.y, endValueV3.y, k), ShortcutExtensions.Between(from.z, endValueV3.z, k)));
 		}
 	}
 }

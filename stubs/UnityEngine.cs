@@ -388,7 +388,7 @@ namespace UnityEngine
 	{
 		static string File => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
 		public static bool HasKey(string key) => KeyFile.Read(File).ContainsKey(key);
-		public static int GetInt(string key) => HasKey(key) ? int.Parse(KeyFile.Read(File)[key][0]) : 0;
+		public static int GetInt(string key) => KeyFile.Read(File).TryGetValue(key, out var value) ? int.Parse(value[0]) : 0;
 		public static void SetInt(string key, int value) => KeyFile.Set(File, key, new[] { value.ToString() });
 		public static void DeleteKey(string key) => KeyFile.Set(File, key, null);
 	}
