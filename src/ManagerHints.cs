@@ -131,7 +131,7 @@ public class ManagerHints : MonoBehaviour {
 	public void atrasPista()
 	{
 		// Page 1 is the first hint; the check stops paging back onto page 0.
-		if (CurrentSelected != 1 && gc.pistasEncontradas != 0) {
+		if (CurrentSelected > 1 && gc.pistasEncontradas != 0) {
 			CurrentSelected--;
 			PlayerPrefs.SetInt ("current",CurrentSelected);
 			AlphaButtons ();

@@ -113,7 +113,12 @@ public class TextosTests : Prueba
 	[Fact]
 	public void ElLibroAbreEnLaPistaRecienteYPasaPaginasDentro()
 	{
-		var libro = Libro(true);
+		var libro = Libro(false);
+		Tocar(libro, "atrasPista");
+		Engine.Run(1);
+		Assert.Equal(0, libro.CurrentSelected);
+		Assert.False(PlayerPrefs.HasKey("current"));
+		libro = Libro(true);
 		Engine.Run(1);
 		Assert.Equal("pista_c", libro.CurrentItem.sprite.name);
 		Assert.Equal(3, PlayerPrefs.GetInt("current"));
