@@ -41,6 +41,8 @@ public class ControlAula : MonoBehaviour {
 		if(!gc.Guide4)
 		{
 			GuiaController.ShowGuide(I2.Loc.LocalizationManager.GetTermTranslation("Guide4"));
+			gc.Guide4 = true;
+			gc.SaveGameStatus();
 		}
 	}
 	void IrAPuzzle()

@@ -41,10 +41,12 @@ public class ControlOperaciones : MonoBehaviour {
 			tr = GameObject.FindGameObjectWithTag("Fader").GetComponent<Transition>();
 		}
 
-		// The Guide8 text shows on every visit until gc.Guide8 is set elsewhere; this script never
-		// sets it.
-		if(!gc.Guide8)
+		// The Guide8 text shows on the first visit; gc.Guide8 is then set and saved.
+		if(!gc.Guide8){
 			GuiaController.ShowGuide(LocalizationManager.GetTermTranslation("Guide8"));
+			gc.Guide8 = true;
+			gc.SaveGameStatus();
+		}
 
 		Alphas();
 

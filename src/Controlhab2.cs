@@ -25,7 +25,7 @@ public class Controlhab2 : MonoBehaviour {
 		iv=InventoryController._instance;
 		StartScene();
 		//guide 3	
-		if(!gc.Guide3){GuiaController.ShowGuide(I2.Loc.LocalizationManager.GetTermTranslation("Guide3",false));}
+		if(!gc.Guide3){GuiaController.ShowGuide(I2.Loc.LocalizationManager.GetTermTranslation("Guide3",false)); gc.Guide3=true; gc.SaveGameStatus();}
 	}
 	/// <summary>
 	/// First tap only moves the pillow aside and saves that; later taps fade to the scene under it.

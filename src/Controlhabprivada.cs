@@ -23,7 +23,7 @@ public class Controlhabprivada : MonoBehaviour {
 		}
 		if(hintcontroller==null){ hintcontroller = GameObject.FindGameObjectWithTag("Pergamino").GetComponent<TextController>(); }
 		if(tr==null){ tr = GameObject.FindGameObjectWithTag("Fader").GetComponent<Transition>(); }
-		if(!gc.Guide6){GuiaController.ShowGuide(I2.Loc.LocalizationManager.GetTermTranslation("Guide6",false));}
+		if(!gc.Guide6){GuiaController.ShowGuide(I2.Loc.LocalizationManager.GetTermTranslation("Guide6",false)); gc.Guide6=true; gc.SaveGameStatus();}
 		Alphas();
 	}
 	

@@ -37,10 +37,11 @@ public class Controldespacho : MonoBehaviour {
 
 		Alphas();
 		
-		// The guide text is shown on every entry until some other code sets Guide5; nothing here
-		// sets it.
+		// The guide text is shown on the first entry; Guide5 is then set and saved.
 		if (!gc.Guide5) {
 			GuiaController.ShowGuide(LocalizationManager.GetTermTranslation("Guide5"));
+			gc.Guide5 = true;
+			gc.SaveGameStatus();
 		}
 	}
 

@@ -40,7 +40,7 @@ public abstract class Prueba
 		var fader = EscenaMenu.Objeto("Fader", null, typeof(GUITexture), typeof(Transition));
 		fader.tag = "Fader";
 		fader.GetComponent<GUITexture>().color = Color.clear;
-		var guia = EscenaMenu.Objeto("Personaje", null);
+		var guia = EscenaMenu.Objeto("Personaje", null, typeof(CerrarGuia));
 		guia.transform.localPosition = new Vector3(0, 2500, -4);
 		foreach (var g in new[] { pergamino, fader, guia, EscenaMenu.Objeto("pista", null, typeof(TextMeshPro)) }) g.SetActive(true);
 	}

@@ -33,12 +33,12 @@ public class TextosTests : Prueba
 	[Fact]
 	public void LaGuiaAparecePistaYSeAparca()
 	{
-		Sala("hall");
-		Engine.Run(1);
-		GuiaController.ShowGuide("hola");
+		Sala<ControlFinal>("final");
 		Assert.Equal(80f, GuiaY);
-		Assert.Equal("hola", Pista);
-		GuiaController.CloseGuide();
+		Assert.Equal(Term("Guide7"), Pista);
+		Tocar(GameObject.Find("Personaje").GetComponent<CerrarGuia>(), "Cerrar");
+		Assert.Equal(2500f, GuiaY);
+		Sala<ControlFinal>("final");
 		Assert.Equal(2500f, GuiaY);
 		Usar("Pomo");
 		GuiaController.ShowRamonHint();
