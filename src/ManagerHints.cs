@@ -170,8 +170,9 @@ public class ManagerHints : MonoBehaviour {
 	{
 
 
-		// Sprites are appended on every enable, so the list grows if the book is enabled more than
-		// once.
+		// The found hints are loaded again on every enable after the Inspector's page 0, so a hint
+		// found since the last opening gets its own page.
+		hintSprite.RemoveRange (1, hintSprite.Count - 1);
 		foreach (string s in gc.nombrePistas) {
 			
 			hintSprite.Add (Resources.Load<Sprite> (s));
@@ -179,21 +180,21 @@ public class ManagerHints : MonoBehaviour {
 		}
 		pistasEncontradas = gc.nombrePistas.Count;
 
-		if (gc.pista10) {
-			// Each clip is created only when its hint flag is set. When the flag is unset,
-			// cl1..cl3 keep their Inspector values and Update leaves them untouched.
+		if (gc.pista10 && cl3 == null) {
+			// Each clip is created once, the first time the book opens with its hint flag set, and
+			// is reused by later openings. While the flag is unset Update leaves cl1..cl3 untouched.
 			GameObject clip3 = (GameObject)Instantiate (chico3);
 			clip3.transform.parent= this.transform;
 			cl3= clip3;
 		}
 
-		if (gc.pista11) {
+		if (gc.pista11 && cl1 == null) {
 			GameObject clip1 = (GameObject)Instantiate (chico1);
 			clip1.transform.parent= this.transform;
 			cl1 = clip1;
 		}
 
-		if (gc.pista12) {
+		if (gc.pista12 && cl2 == null) {
 			GameObject clip2 = (GameObject)Instantiate (chico2);
 			clip2.transform.parent= this.transform;
 			cl2= clip2;

@@ -107,7 +107,11 @@ public class TextosTests : Prueba
 		gc.pistasEncontradas = 3;
 		gc.PistaReciente = reciente;
 		gc.pista11 = true;
-		return Script<ManagerHints>("Libro", l => l.hintSprite.Add(Resources.Load<Sprite>("Libro_pistas_portada")));
+		return Script<ManagerHints>("Libro", l =>
+		{
+			l.hintSprite.Add(Resources.Load<Sprite>("Libro_pistas_portada"));
+			l.cl1 = l.cl2 = l.cl3 = null;
+		});
 	}
 
 	[Fact]
@@ -135,6 +139,18 @@ public class TextosTests : Prueba
 		Assert.Equal(Color.clear, libro.cl1.GetComponent<SpriteRenderer>().color);
 		Assert.Equal(0.5f, libro.botoizquierda.color.a);
 		Assert.Equal(1f, libro.botonDerecha.color.a);
+
+		// Opened again after a new hint: the new page is last and the photo clip is not left behind.
+		Tocar(libro, "SelectObject");
+		Engine.Run(1);
+		var clip = libro.cl1;
+		libro.gameObject.SetActive(false);
+		gc.nombrePistas.Add("pista_d");
+		gc.pistasEncontradas = 4;
+		libro.gameObject.SetActive(true);
+		Engine.Run(1);
+		Assert.Equal("pista_d", libro.CurrentItem.sprite.name);
+		Assert.True(!clip || clip.GetComponent<SpriteRenderer>().color.a == 0);
 	}
 
 	[Fact]
