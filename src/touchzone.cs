@@ -18,6 +18,6 @@ public class touchzone : MonoBehaviour {
 
 		// Alpha follows the same cosine pulse as blinkAlpha; with the defaults it swings from 0 to
 		// 2 and repeats every pi seconds.
-		zone.color = new Color(253F, 255F, 137F,cantidadMov * Mathf.Cos(Time.time * speedAlpha) + center);
+		zone.color = new Color(253F/255F, 255F/255F, 137F/255F,cantidadMov * Mathf.Cos(Time.time * speedAlpha) + center);
 	}
 }

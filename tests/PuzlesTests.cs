@@ -303,5 +303,7 @@ public class PuzlesTests : Prueba
 		float alfa = (float)Math.Cos(Time.time * 2) + 1;
 		Assert.Equal(alfa, parpadeo.GetComponent<tk2dSprite>().color.a, 4);
 		Assert.Equal(alfa, zona.GetComponent<tk2dSprite>().color.a, 4);
+		var tinte = zona.GetComponent<tk2dSprite>().color;
+		Assert.Equal((253f / 255, 1f, 137f / 255), (tinte.r, tinte.g, tinte.b));
 	}
 }
