@@ -38,8 +38,8 @@ public class ControlMaletin : MonoBehaviour {
 
 		if(!gc.Maletin){
 
-			// Steps the dial through 0-4 and wraps: at 4, ++ makes 5 and % 5 gives 0.
-			num1 = ++num1 % 5;
+			// Steps the dial through its six positions 0-5 and wraps: at 5, ++ makes 6 and % 6 gives 0.
+			num1 = ++num1 % 6;
 			ControlPuzle();
 
 			n1.GetComponent<AudioSource>().Play();
@@ -53,7 +53,7 @@ public class ControlMaletin : MonoBehaviour {
 
 		if(!gc.Maletin){
 
-			num2 = ++num2 % 5;
+			num2 = ++num2 % 6;
 			ControlPuzle2();
 
 			n1.GetComponent<AudioSource>().Play();
