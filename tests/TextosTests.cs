@@ -140,7 +140,8 @@ public class TextosTests : Prueba
 		Assert.Equal(0.5f, libro.botoizquierda.color.a);
 		Assert.Equal(1f, libro.botonDerecha.color.a);
 
-		// Opened again after a new hint: the new page is last and the photo clip is not left behind.
+		// Closed on the photo page and opened again after a new hint: the new page is last and the
+		// photo clip is not left showing.
 		Tocar(libro, "SelectObject");
 		Engine.Run(1);
 		var clip = libro.cl1;
