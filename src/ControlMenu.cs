@@ -80,8 +80,8 @@ public class ControlMenu : MonoBehaviour
 
     void OtherGames()
     {
-        string chainU = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID";
-        Application.OpenURL(chainU);
+        string url = "https://play.google.com/store/apps/dev?id=DEVELOPER_ID";
+        Application.OpenURL(url);
     }
     /// <summary>
     /// Without progress the intro scene is loaded; with progress, gc.controlScenes picks the saved
